@@ -1,0 +1,10 @@
+namespace VisualGitSafe
+{
+    /// <summary>
+    /// One entry of the user list.
+    /// </summary>
+    public class User
+    {
+        public string UserName;
+    }
+}
