@@ -101,6 +101,7 @@ namespace VisualGitSafe
             {
                 txtText.Text = dialog.SelectedPath;
             }
+            dialog.Dispose();
         }
         private TextBox GetTextBox(GroupBox group)
         {
