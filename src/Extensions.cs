@@ -15,11 +15,11 @@ namespace VisualGitSafe
         /// </summary>
         public static User Find(this List<User> that, string userName)
         {
-            foreach (User same in that)
+            foreach (User user in that)
             {
-                if (string.Compare(same.UserName, userName, true) == 0)
+                if (string.Compare(user.UserName, userName, true) == 0)
                 {
-                    return same;
+                    return user;
                 }
             }
             return null;
