@@ -60,7 +60,6 @@ namespace VisualGitSafe
                 readOnlyFile.FileName = fileToAdd;
                 readOnlyFile.SetReadOnly(programRootFolder, true);
                 that.Add(readOnlyFile);
-                readOnlyFile = null;
             }
         }
 
