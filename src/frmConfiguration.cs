@@ -89,17 +89,17 @@ namespace VisualGitSafe
 
         private void Browse(GroupBox group)
         {
-            // Assumes the group holds a text box; if it has none, txtText is null and reading its
+            // Assumes the group holds a text box; if it has none, txtFolder is null and reading its
             // Text throws.
-            TextBox txtText = GetTextBox(group);
+            TextBox txtFolder = GetTextBox(group);
             FolderBrowserDialog dialog = new FolderBrowserDialog();
             // Starting the dialog at the current text opens it at the folder already entered.
-            dialog.SelectedPath = txtText.Text;
+            dialog.SelectedPath = txtFolder.Text;
             dialog.Description = "Browse " + group.Text;
             DialogResult result = dialog.ShowDialog();
             if (result == System.Windows.Forms.DialogResult.OK)
             {
-                txtText.Text = dialog.SelectedPath;
+                txtFolder.Text = dialog.SelectedPath;
             }
             dialog.Dispose();
         }
