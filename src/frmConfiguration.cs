@@ -64,9 +64,9 @@ namespace VisualGitSafe
         }
         private void LoadAspectRatio()
         {
-            // The numbers passed for each control are applied by AspectRatio. Text boxes and group
-            // boxes use the second value and browse buttons use the first, a likely match for
-            // stretching versus moving when the form is resized.
+            // The numbers are the parts of a change in the form's width and height that each
+            // control's left, width, top and height take on: text boxes and group boxes stretch
+            // with the width, and the buttons move with it.
             _aspectRatio = new AspectRatio(this);
             _aspectRatio.AddControl(grpProgramRootFolder, 0D, 1D, 0D, 0D);
             _aspectRatio.AddControl(txtProgramRootFolder, 0D, 1D, 0D, 0D);
